@@ -56,9 +56,9 @@ public class MyMovementBehaviour : MonoBehaviour
         if (_MovementType == MovementType.Patrolling)
         {
             waypoints = GameObject.FindGameObjectWithTag("Waypoints").transform;
-            // The int version of Random.Range leaves out the upper bound, so the last waypoint
-            // child is never picked.
-            waypointNumber = Random.Range(0, waypoints.childCount - 1);
+            // The int version of Random.Range leaves out the upper bound, so any waypoint child
+            // can be picked.
+            waypointNumber = Random.Range(0, waypoints.childCount);
             _NavMeshAgent.SetDestination(waypoints.GetChild(waypointNumber).position);
             _Animator.SetBool("walk", true);
             return;
@@ -90,7 +90,7 @@ public class MyMovementBehaviour : MonoBehaviour
             // A new waypoint is picked once the agent is within the arrival threshold.
             if (_NavMeshAgent.remainingDistance <= remaininDistance)
             {
-                waypointNumber = Random.Range(0, waypoints.childCount - 1);
+                waypointNumber = Random.Range(0, waypoints.childCount);
                 _NavMeshAgent.SetDestination(waypoints.GetChild(waypointNumber).position);
             }
 
@@ -100,7 +100,7 @@ public class MyMovementBehaviour : MonoBehaviour
                 Physics.Raycast(transform.position, -transform.right, out hit, .1f, 13))
             {
                 Debug.DrawLine(transform.position, hit.transform.position);
-                waypointNumber = Random.Range(0, waypoints.childCount - 1);
+                waypointNumber = Random.Range(0, waypoints.childCount);
                 _NavMeshAgent.SetDestination(waypoints.GetChild(waypointNumber).position);
             }
             return;

@@ -129,6 +129,7 @@ public class MyWeaponAmmo : MonoBehaviour
         if (_MyWeapon.GetWeapon_Price() == 0) // Purchased ?
         {
             bulletsRemaining_Button.SetActive(true);    //Purchased,Activate Bullets Remaining AND Ammo Tap
+            buyAmmo_Button.SetActive(true);
             bulletsRemaining_Text.text = GetWeaponAmmo().ToString();
         }
         else

@@ -1,0 +1,11 @@
+// Stand-in for Unity's RaycastHit.
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Collider collider;
+        public Vector3 point;
+        public float distance;
+        public Transform transform => collider.transform;
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity UI's Image.
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public float fillAmount = 1;
+    }
+}
