@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -29,14 +30,21 @@ public class MyLevelManager : MonoBehaviour
         enemiesLeft--;
         if (enemiesLeft == 0)
         {
-            levelCompleteDlg.SetActive(true);
-            _myRewardsManager.GiveRewardAfterLevelCompletion();
-            // Opens the next level, up to the last one
-            int nextLevel = Mathf.Min(levelNumber + 1, levels.Length);
-            if (nextLevel > PlayerPrefs.GetInt("UnlockedLevelNumber", 1))
-            {
-                PlayerPrefs.SetInt("UnlockedLevelNumber", nextLevel);
-            }
+            StartCoroutine(CompleteLevel());
+        }
+    }
+
+    // Waits for the end of the frame, so the last shot's head or body shot is counted
+    IEnumerator CompleteLevel()
+    {
+        yield return new WaitForEndOfFrame();
+        levelCompleteDlg.SetActive(true);
+        _myRewardsManager.GiveRewardAfterLevelCompletion();
+        // Opens the next level, up to the last one
+        int nextLevel = Mathf.Min(levelNumber + 1, levels.Length);
+        if (nextLevel > PlayerPrefs.GetInt("UnlockedLevelNumber", 1))
+        {
+            PlayerPrefs.SetInt("UnlockedLevelNumber", nextLevel);
         }
     }
 }
