@@ -121,7 +121,7 @@ public static class Program
         Console.WriteLine(indent + go.name + (go.activeSelf ? " (active) at " : " (inactive) at ") + go.transform.position);
         foreach (Component c in go.GetComponents<Component>().Where(c => !(c is Transform)))
         {
-            var fields = c.GetType().GetFields().Where(f => f.DeclaringType != typeof(UnityEngine.Object)).Where(f => f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string) || f.FieldType == typeof(Color))
+            var fields = c.GetType().GetFields().Where(f => f.DeclaringType != typeof(UnityEngine.Object) && (f.FieldType.IsValueType || f.FieldType == typeof(string)))
                 .Select(f => f.Name + "=" + (f.GetValue(c) is string s ? "\"" + s + "\"" : f.GetValue(c)));
             string state = c is Behaviour b ? (b.enabled ? " enabled" : " disabled") : "";
             Console.WriteLine(indent + "  " + c.GetType().Name + state + " " + string.Join(" ", fields));

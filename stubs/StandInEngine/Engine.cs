@@ -121,6 +121,7 @@ namespace StandInEngine
             {
                 DestroyNow(go);
             }
+            Console.WriteLine("scene: " + scene);
             loading = true;
             scenes[scene]();
             loading = false;

@@ -4,5 +4,7 @@ namespace UnityEngine.UI
     public struct ColorBlock
     {
         public Color highlightedColor;
+
+        public override string ToString() => "highlighted " + highlightedColor;
     }
 }
