@@ -3,11 +3,8 @@ namespace UnityEngine
 {
     public class Material : Object
     {
-        public Shader shader;
-
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
     }
 }

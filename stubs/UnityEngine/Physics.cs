@@ -26,7 +26,7 @@ namespace UnityEngine
                 CapsuleCollider hit = colliders.FirstOrDefault(c => c.Distance(point) <= c.radius);
                 if (hit != null)
                 {
-                    hitInfo = new RaycastHit { collider = hit, point = point, distance = d };
+                    hitInfo = new RaycastHit { collider = hit };
                     return true;
                 }
             }
