@@ -16,6 +16,7 @@ namespace StandInEngine
         internal static readonly List<Object> doomed = new List<Object>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+        static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal static string sceneToLoad;
         internal static bool quitRequested;
         static bool loading;
@@ -141,7 +142,7 @@ namespace StandInEngine
             return b && b.enabled && b.gameObject.activeInHierarchy;
         }
 
-        static void Awake(GameObject go)
+        internal static void Awake(GameObject go)
         {
             if (!go.activeInHierarchy || loading || !objects.Contains(go))
             {
@@ -154,23 +155,18 @@ namespace StandInEngine
             }
         }
 
-        // Calls a life cycle method such as Start, private ones too
+        // Calls a life cycle method such as Start, private ones too; each type's lookup is kept
         internal static void Send(Behaviour b, string message)
         {
-            for (Type t = b.GetType(); t != null; t = t.BaseType)
+            if (!messages.TryGetValue((b.GetType(), message), out MethodInfo method))
             {
-                MethodInfo method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, Type.EmptyTypes);
-                if (method != null)
+                for (Type t = b.GetType(); t != null && method == null; t = t.BaseType)
                 {
-                    method.Invoke(b, null);
-                    return;
+                    method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, Type.EmptyTypes);
                 }
+                messages[(b.GetType(), message)] = method;
             }
-        }
-
-        internal static void Added(Component component)
-        {
-            Awake(component.gameObject);
+            method?.Invoke(b, null);
         }
 
         internal static void ActiveChanged(GameObject go)

@@ -71,7 +71,7 @@ namespace UnityEngine
         {
             var component = new T { gameObject = this };
             components.Add(component);
-            Engine.Added(component);
+            Engine.Awake(this);
             return component;
         }
 
