@@ -81,7 +81,7 @@ public class MyLevelSelectionManager : MonoBehaviour
             Objects[selectedIndex].transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = (j + 1).ToString();//Updates Text Value 
         }
         //Accessing All Unlocked Button
-        for (int j = unlockedLevel - 1; j >= 0; j--)
+        for (int j = Mathf.Min(unlockedLevel, Objects[selectedIndex].transform.childCount) - 1; j >= 0; j--)
         {
             Objects[selectedIndex].transform.GetChild(j).transform.GetChild(1).gameObject.SetActive(false);
             Objects[selectedIndex].transform.GetChild(j).transform.GetChild(0).GetComponent<Text>().text = (j + 1).ToString();//UpdtesText Value 
@@ -128,11 +128,16 @@ public class MyLevelSelectionManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Uses clickedNumber from the last ButtonClicked; the Gameplay scene reads LevelNumber from
-    /// prefs.
+    /// Uses clickedNumber from the last ButtonClicked, and does nothing before one; the Gameplay
+    /// scene reads LevelNumber from prefs.
     /// </summary>
     public void Play()
     {
+        // Nothing to play until a level button is chosen
+        if (clickedNumber == 0)
+        {
+            return;
+        }
         bool value = VerifyClickedNumber();
         // Checks If Level is Actibve Or Not
         if (!value)

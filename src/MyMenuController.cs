@@ -64,16 +64,17 @@ public class MyMenuController : MonoBehaviour
 
     public void CreditsDlg()
     {
-        // The credits dialog is a child of this object and is later found by its default "(Clone)"
-        // name, so renaming the prefab breaks both removals.
-        Instantiate(creditsDlg, transform.gameObject.transform);
-        StartCoroutine(DestroyCreditsDlg());
+        // The credits dialog is a child of this object; DestoryCredits finds it by its default
+        // "(Clone)" name, so renaming the prefab breaks that removal.
+        GameObject dlg = Instantiate(creditsDlg, transform.gameObject.transform);
+        StartCoroutine(DestroyCreditsDlg(dlg));
     }
-    IEnumerator DestroyCreditsDlg()
+    IEnumerator DestroyCreditsDlg(GameObject dlg)
     {
-        // Removed automatically after 31 seconds unless it is closed earlier.
+        // Removed automatically after 31 seconds unless it is closed earlier; a dialog opened
+        // later keeps its own 31 seconds.
         yield return new WaitForSeconds(31f);
-        Destroy(GameObject.Find("Credits Dlg(Clone)"));
+        Destroy(dlg);
     }
 
     public void DestoryCredits()

@@ -114,10 +114,16 @@ public class MyShooter : MonoBehaviour
         isFiring = true;
 
 
-        // The shot is fired only if the enemy is still in cover after the 0.5 second wind-up.
+        // The shot is fired only if the enemy is still in cover after the 0.5 second wind-up;
+        // else the wind-up is undone.
         if (_myCoverHelper.IsCovering)
         {
             StartCoroutine(Fire());
+        }
+        else
+        {
+            isFiring = false;
+            _animator.SetBool("shoot", false);
         }
 
     }

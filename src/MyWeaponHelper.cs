@@ -22,13 +22,19 @@ public class MyWeaponHelper : MonoBehaviour
 
             // These are the keys MyWeapon.EquipeWeapon writes, and the values are weapon IDs.
             // Weapons is indexed as ID - 1, so IDs must start at 1 and follow array order. An
-            // unset key gives 0, which becomes index -1.
+            // unset key gives 0, which leaves that slot as PlayerWeapons has it.
             p_weaponNumber = PlayerPrefs.GetInt("Eq_WPrimary");
             s_weaponNumber = PlayerPrefs.GetInt("Eq_Wsecondary");
 
         // Set the player equipped weapons
-        _playerWeapons.weaponOrder[1] = Weapons[p_weaponNumber - 1];   // id
-        _playerWeapons.weaponOrder[2] = Weapons[s_weaponNumber - 1];
+        if (p_weaponNumber > 0)
+        {
+            _playerWeapons.weaponOrder[1] = Weapons[p_weaponNumber - 1];   // id
+        }
+        if (s_weaponNumber > 0)
+        {
+            _playerWeapons.weaponOrder[2] = Weapons[s_weaponNumber - 1];
+        }
 
         // Runs after weaponOrder is filled, so the weapons handed over are the equipped ones.
         _playerWeapons.GiveAllWeaponsAndAmmo();

@@ -62,7 +62,7 @@ public class TabsController : MonoBehaviour
         // and model stay active.
         if (Name == "Primary")
         {
-            _audioSource.PlayOneShot(pistol_sound);
+            _audioSource.PlayOneShot(rifle_sound);
 
             Tabs[2].gameObject.SetActive(false);
             linkedModels[2].SetActive(false);
@@ -81,7 +81,7 @@ public class TabsController : MonoBehaviour
 
         if (Name == "Secondary")
         {
-            _audioSource.PlayOneShot(rifle_sound);
+            _audioSource.PlayOneShot(pistol_sound);
 
             Tabs[2].gameObject.SetActive(false);
             linkedModels[2].SetActive(false);

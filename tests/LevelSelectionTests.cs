@@ -45,6 +45,9 @@ public class LevelSelectionTests : HostTest
     [Fact]
     public void PlayLoadsAnUnlockedLevelAndRefusesALockedOne()
     {
+        Do("call \"Level Selection\" Play");
+        Assert.DoesNotContain("error", Printed());
+        Assert.False(Active("Locked Level Dlg"));
         Do("select \"Level 2\"", "call \"Level Selection\" ButtonClicked", "call \"Level Selection\" Play");
         Assert.True(Active("Locked Level Dlg"));
         Assert.NotNull(GameObject.Find("Menu"));
