@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits on the covers object; a restart clears coverInitilized.
+/// Sits on the covers object; a restart clears coverInitialized.
 /// </summary>
 public class MyCover : MonoBehaviour
 {
-    public static bool coverInitilized;
+    public static bool coverInitialized;
 }

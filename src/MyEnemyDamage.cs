@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class MyEnemyDamage : MonoBehaviour
 {
     public bool isAlive;
-    float enenmyHealth = 100.0f;
+    float enemyHealth = 100.0f;
     public float damageAmount = 20.0f;
     Animator _animator;
     MyShooter _myShooter;
@@ -54,7 +54,7 @@ public class MyEnemyDamage : MonoBehaviour
     /// </summary>
     void ApplyDamage(float amount)
     {
-        enenmyHealth -= amount;
+        enemyHealth -= amount;
         // Started by name so the health bar shows for half a second; the coroutine reads isAlive
         // when it runs.
         StartCoroutine("UpdateUI");
@@ -74,7 +74,7 @@ public class MyEnemyDamage : MonoBehaviour
     {
         // Health can go below zero from a regular hit, for example 100 minus five hits of 20
         // leaves 0, but a damageAmount of 30 would leave -20; both count as dead here.
-        if (enenmyHealth <= 0)
+        if (enemyHealth <= 0)
         {
             _animator.SetBool("shoot", false);
             _animator.SetBool("crouch", false);
@@ -112,12 +112,12 @@ public class MyEnemyDamage : MonoBehaviour
     {
         if (isAlive)
         {
-            if (enenmyHealth >= 0)
+            if (enemyHealth >= 0)
             {
                 PlayerCanvas.transform.GetChild(0).gameObject.SetActive(true);
                 // Fill is health over 100, so 60 health shows a 0.6 bar; this assumes the starting
                 // health of 100.
-                PlayerCanvas.transform.GetChild(0).GetChild(0).GetComponent<Image>().fillAmount = enenmyHealth / 100;
+                PlayerCanvas.transform.GetChild(0).GetChild(0).GetComponent<Image>().fillAmount = enemyHealth / 100;
             }
             yield return new WaitForSeconds(0.5f);
             PlayerCanvas.transform.GetChild(0).gameObject.SetActive(false);
@@ -137,7 +137,7 @@ public class MyEnemyDamage : MonoBehaviour
         // grenadeDamageReceived blocks a second grenade from dealing damage again.
         if (name == "Grenade" && grenadeDamageReceived == false)
         {
-            damageAmount = enenmyHealth;
+            damageAmount = enemyHealth;
             ApplyDamage(damageAmount);
 
             grenadeDamageReceived = true;
@@ -166,7 +166,7 @@ public class MyEnemyDamage : MonoBehaviour
             _audioSource.PlayOneShot(headshotSound);
             // Setting damage to the remaining health makes a head hit always bring health to
             // exactly 0, which is the value CheckLastShot and the reward check test for.
-            damageAmount = enenmyHealth;
+            damageAmount = enemyHealth;
 
             ApplyDamage(damageAmount);
 
@@ -183,12 +183,12 @@ public class MyEnemyDamage : MonoBehaviour
                 // Guns 11 and 7 kill in one body hit by dealing the remaining health.
                 if (gunId == 11)
                 {
-                    damageAmount = enenmyHealth;///Inastant kill
+                    damageAmount = enemyHealth;///Inastant kill
                     ApplyDamage(damageAmount);
                 }
                 else if(gunId==7)
                 {
-                    damageAmount = enenmyHealth;///Inastant kill
+                    damageAmount = enemyHealth;///Inastant kill
                     ApplyDamage(damageAmount);
                 }
                 else
@@ -201,7 +201,7 @@ public class MyEnemyDamage : MonoBehaviour
 
                 // Only an exact 0 earns the body-shot reward; a hit that overshoots to a negative
                 // value still kills but adds no BodyShots.
-                if (enenmyHealth == 0)
+                if (enemyHealth == 0)
                 {
                     PlayerCanvas.transform.GetChild(1).gameObject.SetActive(true);    ////Show Text
                     PlayerCanvas.transform.GetChild(1).GetComponent<Text>().text = "+" + 30;/// damage amount Text
@@ -217,7 +217,7 @@ public class MyEnemyDamage : MonoBehaviour
     /// </summary>
     bool CheckLastShot()
     {
-        if (enenmyHealth == 0)
+        if (enemyHealth == 0)
             return true;
         else
             return false;

@@ -29,7 +29,7 @@ public class MyMovementBehaviour : MonoBehaviour
     public MovementType _MovementType = MovementType.Patrolling;
 
     RaycastHit hit;
-    float remaininDistance;
+    float arrivalDistance;
     public bool targetFound;
     public bool setNewWaypoint;
 
@@ -41,7 +41,7 @@ public class MyMovementBehaviour : MonoBehaviour
         Covers = GameObject.FindGameObjectWithTag("Covers").GetComponent<MyCover>();
         // Random.Range with ints gives 0 to 99, so after clamping the arrival threshold is 0 only
         // when it returns 0 (1 in 100) and 1 otherwise.
-        remaininDistance = Mathf.Clamp(Random.Range(0, 100), 0, 1);
+        arrivalDistance = Mathf.Clamp(Random.Range(0, 100), 0, 1);
         InitNavmesh();
     }
 
@@ -88,7 +88,7 @@ public class MyMovementBehaviour : MonoBehaviour
         if (_MovementType == MovementType.Patrolling)
         {
             // A new waypoint is picked once the agent is within the arrival threshold.
-            if (_NavMeshAgent.remainingDistance <= remaininDistance)
+            if (_NavMeshAgent.remainingDistance <= arrivalDistance)
             {
                 waypointNumber = Random.Range(0, waypoints.childCount);
                 _NavMeshAgent.SetDestination(waypoints.GetChild(waypointNumber).position);

@@ -70,7 +70,7 @@ public class MyTime : MonoBehaviour
             timeUpDlg.SetActive(true);
             Time.timeScale = 0;
             // Clears the static cover flag so the next scene sets cover up again.
-            MyCover.coverInitilized = false;
+            MyCover.coverInitialized = false;
         }
         UpdateTimerUI();
         CheckForSounds();
@@ -125,7 +125,7 @@ public class MyTime : MonoBehaviour
             else if (minutes == 1 && seconds == 0)
             {
                 _audioSource.PlayOneShot(_1MinuteSound);
-                StartCoroutine(TimeWaring());
+                StartCoroutine(TimeWarning());
             }
             else if (minutes == 3 && seconds == 0)
             {
@@ -139,7 +139,7 @@ public class MyTime : MonoBehaviour
 
     }
 
-    IEnumerator TimeWaring()
+    IEnumerator TimeWarning()
     {///Time Warning
         bool Red = true;
         bool Green = false;

@@ -60,7 +60,7 @@ public class MyUIManager : MonoBehaviour
         SceneManager.LoadScene("Gameplay");
         // Runs after LoadScene is requested; the load finishes at the end of the frame, so the
         // reset still happens first.
-        MyCover.coverInitilized = false;
+        MyCover.coverInitialized = false;
     }
     /// <summary>
     /// Restart Current Level From Level Complete/Fail Dialog
@@ -70,7 +70,7 @@ public class MyUIManager : MonoBehaviour
         LoadingScreen.SetActive(true);
         _myWeaponHelper.UpdateRemaining_Ammo();
         SceneManager.LoadScene("Gameplay");
-        MyCover.coverInitilized = false;
+        MyCover.coverInitialized = false;
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ public class MyUIManager : MonoBehaviour
         _myWeaponHelper.UpdateRemaining_Ammo();
         AdsManager.Instance.showInterstatial();
         SceneManager.LoadScene("Main");
-        MyCover.coverInitilized = false;
+        MyCover.coverInitialized = false;
     }
 
     public void RateUs()

@@ -27,14 +27,14 @@ public class TabsController : MonoBehaviour
         // Needs an AudioSource on this GameObject. Without one, every PlayOneShot call throws.
         _audioSource = GetComponent<AudioSource>();
 
-        // All four tabs stay active for one second under the loading screen. Wiat then leaves only
+        // All four tabs stay active for one second under the loading screen. Wait then leaves only
         // tab 0 visible.
         Tabs[0].gameObject.SetActive(true);
         Tabs[1].gameObject.SetActive(true);
         Tabs[2].gameObject.SetActive(true);
         Tabs[3].gameObject.SetActive(true);
 
-        StartCoroutine(Wiat());
+        StartCoroutine(Wait());
     }
 
     public void Play_Button_Sound()
@@ -42,7 +42,7 @@ public class TabsController : MonoBehaviour
         _audioSource.PlayOneShot(ButtonClickSound);
     }    
 
-    IEnumerator Wiat()
+    IEnumerator Wait()
     {
         yield return new WaitForSeconds(1);
 

@@ -89,17 +89,17 @@ public class GameplayTests : HostTest
         Load("Gameplay", 2);
         GameObject player = Find("Player");
         Get<WeaponBehavior>("Player/M4").ammo = 45;
-        MyCover.coverInitilized = true;
+        MyCover.coverInitialized = true;
         Do("call UI RestartLevelFromPause");
         Assert.Contains("ad: interstitial shown", Printed());
-        Assert.False(MyCover.coverInitilized);
+        Assert.False(MyCover.coverInitialized);
         Assert.Equal(45, PlayerPrefs.GetInt("wAmmo1"));
         Assert.True(player == null);
         Assert.True(Active("Level 2"));
-        MyCover.coverInitilized = true;
+        MyCover.coverInitialized = true;
         Do("call UI RestartLevelFromFailed");
         Assert.DoesNotContain("ad:", Printed());
-        Assert.False(MyCover.coverInitilized);
+        Assert.False(MyCover.coverInitialized);
         Assert.True(Active("Level 2"));
     }
 
