@@ -42,7 +42,7 @@ public class MyEnemyDamage : MonoBehaviour
         isAlive = true;
         _animator = GetComponent<Animator>();
         _audioSource = GetComponent<AudioSource>();
-        PlayerCanvas = GameObject.Find("Player Canvas").gameObject;
+        PlayerCanvas = GameObject.Find("Player Canvas");
     }
 
     void Update()

@@ -99,8 +99,7 @@ public class MyLevelSelectionManager : MonoBehaviour
         string NumberOnButton = Regex.Replace(buttonName, "[^0-9]", string.Empty);
         clickedNumber = System.Convert.ToInt32(NumberOnButton);
 
-        bool value = VerifyClickedNumber();
-        if (!value)
+        if (!IsClickedLevelLocked())
         {
             // Greys the highlight of an unlocked button to show it is selected.
             ColorBlock colors = Objects[selectedIndex].transform.GetChild(clickedNumber - 1).GetComponent<Button>().colors;
@@ -116,9 +115,9 @@ public class MyLevelSelectionManager : MonoBehaviour
     }
 
     /// <summary>
-    ///   Verifys If Player can Access THAT Clicked Level Or Not
+    /// True when the clicked level is locked, so the player cannot play it
     /// </summary>
-    bool VerifyClickedNumber()
+    bool IsClickedLevelLocked()
     {
         print("Selected Index " + selectedIndex);
         // A level counts as locked when child 1 of its button, the lock icon, is active. The child
@@ -138,9 +137,8 @@ public class MyLevelSelectionManager : MonoBehaviour
         {
             return;
         }
-        bool value = VerifyClickedNumber();
         // Checks If Level is Actibve Or Not
-        if (!value)
+        if (!IsClickedLevelLocked())
         {
             PlayClickSound();
             LoadingScreen.SetActive(true);

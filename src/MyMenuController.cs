@@ -66,7 +66,7 @@ public class MyMenuController : MonoBehaviour
     {
         // The credits dialog is a child of this object; DestoryCredits finds it by its default
         // "(Clone)" name, so renaming the prefab breaks that removal.
-        GameObject dlg = Instantiate(creditsDlg, transform.gameObject.transform);
+        GameObject dlg = Instantiate(creditsDlg, transform);
         StartCoroutine(DestroyCreditsDlg(dlg));
     }
     IEnumerator DestroyCreditsDlg(GameObject dlg)

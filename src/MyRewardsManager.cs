@@ -34,9 +34,9 @@ public class MyRewardsManager : MonoBehaviour
 
 
         // Adds the reward to the saved coin total instead of replacing it.
-        int PreviousCoins = totalReward + MyCoinManager.Instance.GetCoins();// Getting Old Coin Value + because we are adding currently
+        int totalCoins = totalReward + MyCoinManager.Instance.GetCoins();// Getting Old Coin Value + because we are adding currently
 
-        MyCoinManager.Instance.SetCoins(PreviousCoins);
+        MyCoinManager.Instance.SetCoins(totalCoins);
 
     }
 
