@@ -46,7 +46,8 @@ public class CombatTests : HostTest
         Do("wait 3");
         Assert.False(Get<MyMovementBehaviour>("Enemy 1").targetFound);
         Assert.Equal(100, Get<FPSPlayer>("Player").hitPoints);
-        Do("move Player 0 0 70", "wait 1");
+        // Side by side, so that neither enemy stands in the other's line of fire
+        Do("move \"Enemy 1\" -3 0 100", "move \"Enemy 2\" 3 0 100", "move Player 0 0 70", "wait 1");
         Assert.True(Get<MyMovementBehaviour>("Enemy 1").targetFound);
         Assert.True(Get<MyCoverHelper>("Enemy 1").IsCovering);
         Assert.False(Get<NavMeshAgent>("Enemy 1").enabled);
